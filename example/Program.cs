@@ -93,20 +93,15 @@ public class Bunker
     {
         string[] words = line.Trim().Split(' ', 2);
         string rest = words.Length > 1 ? words[1].Trim() : string.Empty;
-        string[] numbers = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        float x = 0.0f;
-        float y = 0.0f;
-        bool oneNumber = numbers.Length == 1 && float.TryParse(numbers[0], NumberStyles.Float, CultureInfo.InvariantCulture, out x);
-        bool twoNumbers = numbers.Length == 2 && float.TryParse(numbers[0], NumberStyles.Float, CultureInfo.InvariantCulture, out x)
-            && float.TryParse(numbers[1], NumberStyles.Float, CultureInfo.InvariantCulture, out y);
-        if (words[0] == "click" && GameObject.Find(rest) != null)
+        float[] numbers = Numbers(rest);
+        if ((words[0] == "click" || words[0] == "where") && GameObject.Find(rest) == null)
+        {
+            output.WriteLine("There is no object " + rest);
+        }
+        else if (words[0] == "click")
         {
             Engine.pointed = GameObject.Find(rest);
             Frame(KeyCode.Mouse0);
-        }
-        else if (words[0] == "click" || words[0] == "where" && GameObject.Find(rest) == null)
-        {
-            output.WriteLine("There is no object " + rest);
         }
         else if (line.Trim() == "right")
         {
@@ -116,15 +111,15 @@ public class Bunker
         {
             Frame(KeyCode.Escape);
         }
-        else if (words[0] == "mouse" && twoNumbers)
+        else if (words[0] == "mouse" && numbers.Length == 2)
         {
             Engine.pointed = null;
-            MouseTo(x, y);
+            MouseTo(numbers[0], numbers[1]);
             Engine.Frame(FrameTime);
         }
-        else if (words[0] == "wait" && oneNumber)
+        else if (words[0] == "wait" && numbers.Length == 1)
         {
-            for (int frame = 0; frame < Math.Round(x / FrameTime) && !Engine.quitCalled; frame++)
+            for (int frame = 0; frame < Math.Round(numbers[0] / FrameTime) && !Engine.quitCalled; frame++)
                 Engine.Frame(FrameTime);
         }
         else if (words[0] == "where")
@@ -154,6 +149,21 @@ public class Bunker
             printed = page.text;
             output.WriteLine("+---------- fax ----------\n" + printed + "\n+-------------------------");
         }
+    }
+
+    /// <summary>
+    /// The numbers in text, or none if any word is not a number.
+    /// </summary>
+    private static float[] Numbers(string text)
+    {
+        string[] words = text.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        float[] numbers = new float[words.Length];
+        for (int i = 0; i < words.Length; i++)
+        {
+            if (!float.TryParse(words[i], NumberStyles.Float, CultureInfo.InvariantCulture, out numbers[i]))
+                return new float[0];
+        }
+        return numbers;
     }
 
     private static void Frame(KeyCode key)

@@ -44,7 +44,13 @@ namespace UnityEngine
             Time.deltaTime = deltaTime;
             List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
             foreach (GameObject gameObject in scene)
-                behaviours.AddRange(gameObject.components.FindAll(c => c is MonoBehaviour).ConvertAll(c => (MonoBehaviour)c));
+            {
+                foreach (Component component in gameObject.components)
+                {
+                    if (component is MonoBehaviour behaviour)
+                        behaviours.Add(behaviour);
+                }
+            }
             foreach (MonoBehaviour behaviour in behaviours)
             {
                 if (started.Add(behaviour))
@@ -129,16 +135,15 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Keeps each push as a velocity; nothing moves the body.
+    /// Keeps each push as a velocity, as on a body of mass 1; nothing moves the body.
     /// </summary>
     public class Rigidbody : Component
     {
-        public float mass = 1.0f;
         public Vector3 velocity;
 
         public void AddForce(Vector3 force)
         {
-            velocity = velocity + force * (1.0f / mass);
+            velocity = velocity + force;
         }
     }
 
