@@ -38,7 +38,7 @@ public class GameController : MonoBehaviour
     private bool lookAtFax = false;
     private bool waitForDeath = false;
     private bool deadPrinted = false;
-    private Vector3 basePoSition;
+    private Vector3 basePosition;
 
     private bool inMenu = true;
     private Vector3 MenuPosition = new Vector3(-1.8f, 1.3f, -1.3f);
@@ -57,7 +57,7 @@ public class GameController : MonoBehaviour
         am = army.GetComponent<ArmyController>();
         // Stores the scene's camera spot before moving to the menu, because the game view returns
         // here.
-        basePoSition = gameObject.transform.position;
+        basePosition = gameObject.transform.position;
         gameObject.transform.position = MenuPosition;
         gameObject.transform.LookAt(lookMenu.transform.position);
     }
@@ -107,7 +107,7 @@ public class GameController : MonoBehaviour
         }
         else if (!inMenu)
         {
-            gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position, basePoSition, 1.0f * Time.deltaTime);
+            gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position, basePosition, 1.0f * Time.deltaTime);
         }
 
         if (Input.GetKeyDown(KeyCode.Escape))
