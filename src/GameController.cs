@@ -21,7 +21,7 @@ public class GameController : MonoBehaviour
     /// <summary>
     /// Index of the last level step already run; -1 means the level's setup has not run yet.
     /// </summary>
-    private int lSDone = -1;
+    private int levelStepDone = -1;
     /// <summary>
     /// Number of tactic tokens laid out at the next start; it goes up by one after every defeat.
     /// </summary>
@@ -159,7 +159,7 @@ public class GameController : MonoBehaviour
     private void ResetBoard()
     {
         levelStep = 0;
-        lSDone = -1;
+        levelStepDone = -1;
         level = 1;
 
     }
@@ -170,7 +170,7 @@ public class GameController : MonoBehaviour
     private void NextLevel()
     {
         levelStep = 0;
-        lSDone = -1;
+        levelStepDone = -1;
         level++;
         foreach (var item in camps)
         {
@@ -186,7 +186,7 @@ public class GameController : MonoBehaviour
     {
         // Setup: places the army at its start, spawns five camps on the map and prints the opening
         // text.
-        if (levelStep == 0 && lSDone < 0)
+        if (levelStep == 0 && levelStepDone < 0)
         {
             token = string.Empty;
             army.transform.position = new Vector3(-0.767f, 0.687f, -0.227f);
@@ -205,21 +205,21 @@ public class GameController : MonoBehaviour
             camps[4] = Instantiate(lagerPrefab, map.transform);
             camps[4].transform.localPosition = new Vector3(0.3f, 0.0f, 0.2f);
             zm.Print(Story.GetStartText(level, 0, string.Empty));
-            lSDone = 0;
+            levelStepDone = 0;
             levelStep = 1;
         }
-        if (levelStep == 1 && lSDone < 1)
+        if (levelStep == 1 && levelStepDone < 1)
         {
             if (zm.canPrint)
             {
                 zm.Print(Story.GetStartText(level, 1, string.Empty));
-                lSDone++;
+                levelStepDone++;
                 levelStep++;
             }
         }
 
         // A battle resolves only once a token has been clicked and the fax is free.
-        if (levelStep == 2 && lSDone < 2 && !token.Equals(string.Empty))
+        if (levelStep == 2 && levelStepDone < 2 && !token.Equals(string.Empty))
         {
             if (zm.canPrint)
             {
@@ -231,22 +231,22 @@ public class GameController : MonoBehaviour
                 // Returns before the step advances, so a defeat stops the level at this step.
                 if (CheckDead())
                     return;
-                lSDone++;
+                levelStepDone++;
                 token = string.Empty;
                 levelStep++;
             }
         }
-        if (levelStep == 3 && lSDone < 3)
+        if (levelStep == 3 && levelStepDone < 3)
         {
             if (zm.canPrint)
             {
                 zm.Print(Story.GetStartText(level, 2, string.Empty));
-                lSDone++;
+                levelStepDone++;
                 levelStep++;
             }
         }
 
-        if (levelStep == 4 && lSDone < 4 && !token.Equals(string.Empty))
+        if (levelStep == 4 && levelStepDone < 4 && !token.Equals(string.Empty))
         {
             if (zm.canPrint)
             {
@@ -255,22 +255,22 @@ public class GameController : MonoBehaviour
                 zm.Print(Story.GetEndText(level, 2, token) + "\n \nYou have " + Mathf.Max(EinheitenÜbrig, 0) + "% of your forces left");
                 if (CheckDead())
                     return;
-                lSDone++;
+                levelStepDone++;
                 token = string.Empty;
                 levelStep++;
             }
         }
-        if (levelStep == 5 && lSDone < 5)
+        if (levelStep == 5 && levelStepDone < 5)
         {
             if (zm.canPrint)
             {
                 zm.Print(Story.GetStartText(level, 3, token));
-                lSDone++;
+                levelStepDone++;
                 levelStep++;
             }
         }
 
-        if (levelStep == 6 && lSDone < 6 && !token.Equals(string.Empty))
+        if (levelStep == 6 && levelStepDone < 6 && !token.Equals(string.Empty))
         {
             if (zm.canPrint)
             {
@@ -279,22 +279,22 @@ public class GameController : MonoBehaviour
                 zm.Print(Story.GetEndText(level, 3, token) + "\n \nYou have " + Mathf.Max(EinheitenÜbrig, 0) + "% of your forces left");
                 if (CheckDead())
                     return;
-                lSDone++;
+                levelStepDone++;
                 token = string.Empty;
                 levelStep++;
             }
         }
-        if (levelStep == 7 && lSDone < 7)
+        if (levelStep == 7 && levelStepDone < 7)
         {
             if (zm.canPrint)
             {
                 zm.Print(Story.GetStartText(level, 4, token));
-                lSDone++;
+                levelStepDone++;
                 levelStep++;
             }
         }
 
-        if (levelStep == 8 && lSDone < 8 && !token.Equals(string.Empty))
+        if (levelStep == 8 && levelStepDone < 8 && !token.Equals(string.Empty))
         {
             if (zm.canPrint)
             {
@@ -303,22 +303,22 @@ public class GameController : MonoBehaviour
                 zm.Print(Story.GetEndText(level, 4, token) + "\n \nYou have " + Mathf.Max(EinheitenÜbrig, 0) + "% of your forces left");
                 if (CheckDead())
                     return;
-                lSDone++;
+                levelStepDone++;
                 token = string.Empty;
                 levelStep++;
             }
         }
-        if (levelStep == 9 && lSDone < 9)
+        if (levelStep == 9 && levelStepDone < 9)
         {
             if (zm.canPrint)
             {
                 zm.Print(Story.GetStartText(level, 5, token));
-                lSDone++;
+                levelStepDone++;
                 levelStep++;
             }
         }
 
-        if (levelStep == 10 && lSDone < 10 && !token.Equals(string.Empty))
+        if (levelStep == 10 && levelStepDone < 10 && !token.Equals(string.Empty))
         {
             if (zm.canPrint)
             {
@@ -327,7 +327,7 @@ public class GameController : MonoBehaviour
                 zm.Print(Story.GetEndText(level, 5, token) + "\n \nYou have " + Mathf.Max(EinheitenÜbrig, 0) + "% of your forces left");
                 if (CheckDead())
                     return;
-                lSDone++;
+                levelStepDone++;
                 token = string.Empty;
                 levelStep++;
             }
@@ -348,7 +348,7 @@ public class GameController : MonoBehaviour
     /// </summary>
     private void DoLevel2()
     {
-        if (levelStep == 0 && lSDone < 0)
+        if (levelStep == 0 && levelStepDone < 0)
         {
             token = string.Empty;
             army.transform.position = new Vector3(-1.0f, 0.687f, 0.3f);
@@ -371,20 +371,20 @@ public class GameController : MonoBehaviour
             zm.Print(Story.GetStartText(level, 0, string.Empty) + "\n \nYou have " + Mathf.Max(EinheitenÜbrig, 0) + "% of your forces left");
             if (CheckDead())
                 return;
-            lSDone = 0;
+            levelStepDone = 0;
             levelStep = 1;
         }
-        if (levelStep == 1 && lSDone < 1)
+        if (levelStep == 1 && levelStepDone < 1)
         {
             if (zm.canPrint)
             {
                 zm.Print(Story.GetStartText(level, 1, string.Empty));
-                lSDone++;
+                levelStepDone++;
                 levelStep++;
             }
         }
 
-        if (levelStep == 2 && lSDone < 2 && !token.Equals(string.Empty))
+        if (levelStep == 2 && levelStepDone < 2 && !token.Equals(string.Empty))
         {
             if (zm.canPrint)
             {
@@ -395,22 +395,22 @@ public class GameController : MonoBehaviour
                 zm.Print(Story.GetEndText(level, 1, token) + "\n \nYou have " + Mathf.Max(EinheitenÜbrig, 0) + "% of your forces left");
                 if (CheckDead())
                     return;
-                lSDone++;
+                levelStepDone++;
                 token = string.Empty;
                 levelStep++;
             }
         }
-        if (levelStep == 3 && lSDone < 3)
+        if (levelStep == 3 && levelStepDone < 3)
         {
             if (zm.canPrint)
             {
                 zm.Print(Story.GetStartText(level, 2, string.Empty));
-                lSDone++;
+                levelStepDone++;
                 levelStep++;
             }
         }
 
-        if (levelStep == 4 && lSDone < 4 && !token.Equals(string.Empty))
+        if (levelStep == 4 && levelStepDone < 4 && !token.Equals(string.Empty))
         {
             if (zm.canPrint)
             {
@@ -419,22 +419,22 @@ public class GameController : MonoBehaviour
                 zm.Print(Story.GetEndText(level, 2, token) + "\n \nYou have " + Mathf.Max(EinheitenÜbrig, 0) + "% of your forces left");
                 if (CheckDead())
                     return;
-                lSDone++;
+                levelStepDone++;
                 token = string.Empty;
                 levelStep++;
             }
         }
-        if (levelStep == 5 && lSDone < 5)
+        if (levelStep == 5 && levelStepDone < 5)
         {
             if (zm.canPrint)
             {
                 zm.Print(Story.GetStartText(level, 3, token));
-                lSDone++;
+                levelStepDone++;
                 levelStep++;
             }
         }
 
-        if (levelStep == 6 && lSDone < 6 && !token.Equals(string.Empty))
+        if (levelStep == 6 && levelStepDone < 6 && !token.Equals(string.Empty))
         {
             if (zm.canPrint)
             {
@@ -443,22 +443,22 @@ public class GameController : MonoBehaviour
                 zm.Print(Story.GetEndText(level, 3, token) + "\n \nYou have " + Mathf.Max(EinheitenÜbrig, 0) + "% of your forces left");
                 if (CheckDead())
                     return;
-                lSDone++;
+                levelStepDone++;
                 token = string.Empty;
                 levelStep++;
             }
         }
-        if (levelStep == 7 && lSDone < 7)
+        if (levelStep == 7 && levelStepDone < 7)
         {
             if (zm.canPrint)
             {
                 zm.Print(Story.GetStartText(level, 4, token));
-                lSDone++;
+                levelStepDone++;
                 levelStep++;
             }
         }
 
-        if (levelStep == 8 && lSDone < 8 && !token.Equals(string.Empty))
+        if (levelStep == 8 && levelStepDone < 8 && !token.Equals(string.Empty))
         {
             if (zm.canPrint)
             {
@@ -467,22 +467,22 @@ public class GameController : MonoBehaviour
                 zm.Print(Story.GetEndText(level, 4, token) + "\n \nYou have " + Mathf.Max(EinheitenÜbrig, 0) + "% of your forces left");
                 if (CheckDead())
                     return;
-                lSDone++;
+                levelStepDone++;
                 token = string.Empty;
                 levelStep++;
             }
         }
-        if (levelStep == 9 && lSDone < 9)
+        if (levelStep == 9 && levelStepDone < 9)
         {
             if (zm.canPrint)
             {
                 zm.Print(Story.GetStartText(level, 5, token));
-                lSDone++;
+                levelStepDone++;
                 levelStep++;
             }
         }
 
-        if (levelStep == 10 && lSDone < 10 && !token.Equals(string.Empty))
+        if (levelStep == 10 && levelStepDone < 10 && !token.Equals(string.Empty))
         {
             if (zm.canPrint)
             {
@@ -491,22 +491,22 @@ public class GameController : MonoBehaviour
                 zm.Print(Story.GetEndText(level, 5, token) + "\n \nYou have " + Mathf.Max(EinheitenÜbrig, 0) + "% of your forces left");
                 if (CheckDead())
                     return;
-                lSDone++;
+                levelStepDone++;
                 token = string.Empty;
                 levelStep++;
             }
         }
-        if (levelStep == 11 && lSDone < 11)
+        if (levelStep == 11 && levelStepDone < 11)
         {
             if (zm.canPrint)
             {
                 zm.Print(Story.GetStartText(level, 6, token));
-                lSDone++;
+                levelStepDone++;
                 levelStep++;
             }
         }
 
-        if (levelStep == 12 && lSDone < 12 && !token.Equals(string.Empty))
+        if (levelStep == 12 && levelStepDone < 12 && !token.Equals(string.Empty))
         {
             if (zm.canPrint)
             {
@@ -515,7 +515,7 @@ public class GameController : MonoBehaviour
                 zm.Print(Story.GetEndText(level, 6, token) + "\n \nYou have " + Mathf.Max(EinheitenÜbrig, 0) + "% of your forces left");
                 if (CheckDead())
                     return;
-                lSDone++;
+                levelStepDone++;
                 token = string.Empty;
                 levelStep++;
             }
@@ -603,7 +603,7 @@ public class GameController : MonoBehaviour
     {
         level = 1;
         levelStep = 0;
-        lSDone = -1;
+        levelStepDone = -1;
         EinheitenÜbrig = 100;
 
         GameObject t1 = GameObject.Find("Token1");
