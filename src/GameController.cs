@@ -642,72 +642,72 @@ public class GameController : MonoBehaviour
         if (playerLevel >= 8)
             t8.transform.position = new Vector3(0.5f, 0.6f, -0.4f);
 
-        GameObject t1_1 = GameObject.Find("Info1");
-        GameObject t2_2 = GameObject.Find("Info2");
-        GameObject t3_3 = GameObject.Find("Info3");
-        GameObject t4_4 = GameObject.Find("Info4");
-        GameObject t5_5 = GameObject.Find("Info5");
-        GameObject t6_6 = GameObject.Find("Info6");
-        GameObject t7_7 = GameObject.Find("Info7");
-        GameObject t8_8 = GameObject.Find("Info8");
+        GameObject info1 = GameObject.Find("Info1");
+        GameObject info2 = GameObject.Find("Info2");
+        GameObject info3 = GameObject.Find("Info3");
+        GameObject info4 = GameObject.Find("Info4");
+        GameObject info5 = GameObject.Find("Info5");
+        GameObject info6 = GameObject.Find("Info6");
+        GameObject info7 = GameObject.Find("Info7");
+        GameObject info8 = GameObject.Find("Info8");
 
-        t1_1.transform.localPosition = new Vector3(100.0f, 100.0f, 100.0f);
-        t2_2.transform.localPosition = new Vector3(100.0f, 100.0f, 100.0f);
-        t3_3.transform.localPosition = new Vector3(100.0f, 100.0f, 100.0f);
-        t4_4.transform.localPosition = new Vector3(100.0f, 100.0f, 100.0f);
-        t5_5.transform.localPosition = new Vector3(100.0f, 100.0f, 100.0f);
-        t6_6.transform.localPosition = new Vector3(100.0f, 100.0f, 100.0f);
-        t7_7.transform.localPosition = new Vector3(100.0f, 100.0f, 100.0f);
-        t8_8.transform.localPosition = new Vector3(100.0f, 100.0f, 100.0f);
+        info1.transform.localPosition = new Vector3(100.0f, 100.0f, 100.0f);
+        info2.transform.localPosition = new Vector3(100.0f, 100.0f, 100.0f);
+        info3.transform.localPosition = new Vector3(100.0f, 100.0f, 100.0f);
+        info4.transform.localPosition = new Vector3(100.0f, 100.0f, 100.0f);
+        info5.transform.localPosition = new Vector3(100.0f, 100.0f, 100.0f);
+        info6.transform.localPosition = new Vector3(100.0f, 100.0f, 100.0f);
+        info7.transform.localPosition = new Vector3(100.0f, 100.0f, 100.0f);
+        info8.transform.localPosition = new Vector3(100.0f, 100.0f, 100.0f);
 
         // The token positions repeat the ones above; this block also places each token's info
         // label.
         if (playerLevel >= 1)
         {
             t1.transform.position = new Vector3(0.2f, 0.6f, 0.35f);
-            t1_1.transform.localPosition = new Vector3(0.0f, 0.25f, 0.0f);
+            info1.transform.localPosition = new Vector3(0.0f, 0.25f, 0.0f);
         }
 
         if (playerLevel >= 2)
         {
             t2.transform.position = new Vector3(0.5f, 0.6f, 0.35f);
-            t2_2.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
+            info2.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
         }
 
         if (playerLevel >= 3)
         {
             t3.transform.position = new Vector3(0.2f, 0.6f, 0.1f);
-            t3_3.transform.localPosition = new Vector3(0.0f, -0.25f, 0.0f);
+            info3.transform.localPosition = new Vector3(0.0f, -0.25f, 0.0f);
         }
 
         if (playerLevel >= 4)
         {
             t4.transform.position = new Vector3(0.5f, 0.6f, 0.1f);
-            t4_4.transform.localPosition = new Vector3(0.0f, -0.5f, 0.0f);
+            info4.transform.localPosition = new Vector3(0.0f, -0.5f, 0.0f);
         }
 
         if (playerLevel >= 5)
         {
             t5.transform.position = new Vector3(0.2f, 0.6f, -0.15f);
-            t5_5.transform.localPosition = new Vector3(0.0f, 0.25f, 1.2f);
+            info5.transform.localPosition = new Vector3(0.0f, 0.25f, 1.2f);
         }
 
         if (playerLevel >= 6)
         {
             t6.transform.position = new Vector3(0.5f, 0.6f, -0.15f);
-            t6_6.transform.localPosition = new Vector3(0.0f, 0.0f, 1.2f);
+            info6.transform.localPosition = new Vector3(0.0f, 0.0f, 1.2f);
         }
 
         if (playerLevel >= 7)
         {
             t7.transform.position = new Vector3(0.2f, 0.6f, -0.4f);
-            t7_7.transform.localPosition = new Vector3(0.0f, -0.25f, 1.2f);
+            info7.transform.localPosition = new Vector3(0.0f, -0.25f, 1.2f);
         }
 
         if (playerLevel >= 8)
         {
             t8.transform.position = new Vector3(0.5f, 0.6f, -0.4f);
-            t8_8.transform.localPosition = new Vector3(0.0f, -0.5f, 1.2f);
+            info8.transform.localPosition = new Vector3(0.0f, -0.5f, 1.2f);
         }
 
         // Catches camps from an earlier run that ended in defeat, since PlayerDead does not
