@@ -52,7 +52,7 @@ public class GameController : MonoBehaviour
     void Start()
     {
         sound = GameObject.Find("Soundplayer").GetComponent<Sound>();
-        army = Instantiate(armyPrefab) as GameObject;
+        army = Instantiate(armyPrefab);
         zm = gameObject.GetComponent<ZettelManager>();
         am = army.GetComponent<ArmyController>();
         // Stores the scene's camera spot before moving to the menu, because the game view returns
