@@ -70,7 +70,7 @@ public class GameController : MonoBehaviour
         {
             lookAtFax = !lookAtFax;
         }
-        Vector3 targetDir = new Vector3(0, 0, 0);
+        Vector3 targetDir = Vector3.zero;
         Vector3 mousePos = Camera.main.ScreenToViewportPoint(Input.mousePosition);
         // Outer bands are checked first: x below 0.1 looks far left, 0.1 to 0.2 looks near left,
         // and the same on the right side. Looking up only applies when x is in the middle band.
@@ -671,7 +671,7 @@ public class GameController : MonoBehaviour
         if (playerLevel >= 2)
         {
             t2.transform.position = new Vector3(0.5f, 0.6f, 0.35f);
-            info2.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
+            info2.transform.localPosition = Vector3.zero;
         }
 
         if (playerLevel >= 3)
