@@ -712,8 +712,7 @@ public class GameController : MonoBehaviour
 
         // Catches camps from an earlier run that ended in defeat, since PlayerDead does not
         // destroy them.
-        GameObject[] objarray = GameObject.FindGameObjectsWithTag("Lager");
-        foreach (var item in objarray)
+        foreach (var item in GameObject.FindGameObjectsWithTag("Lager"))
         {
             Destroy(item);
         }
